@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -83,8 +82,6 @@ namespace UnityEngine
             if (c is MonoBehaviour b && activeInHierarchy) Engine.Awake(b);
             return c;
         }
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
 
         public void SendMessage(string methodName, object value)
         {
