@@ -40,7 +40,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
 
-        // Live objects of the type, or components on active objects, oldest first.
+        // Active objects and their components that are of the type, oldest first.
         public static Object[] FindObjectsOfType(Type type) =>
             GameObject.all.Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components.Prepend<Object>(g)).Where(type.IsInstanceOfType).ToArray();
