@@ -77,9 +77,9 @@ public static class Scenes
         game.resultCamera = Make("ResultCamera", null, typeof(Animation));
         game.resultCamera.transform.position = new Vector3(0, 10, -30);
         game.animCamera = game.resultCamera.GetComponent<Animation>();
-        var animals = Make("Animals", null, typeof(Animation));
-        game.animAnimal = animals.GetComponent<Animation>();
-        game.animalObject = Scenes.animals.Select((n, i) => Make(n, animals)).ToArray();
+        var herd = Make("Animals", null, typeof(Animation));
+        game.animAnimal = herd.GetComponent<Animation>();
+        game.animalObject = animals.Select(n => Make(n, herd)).ToArray();
         for (int i = 0; i < 8; i++) game.animalObject[i].transform.position = new Vector3(i * 5 - 17.5f, 0, 100);
 
         game.gamePanel = Ui("GamePanel", null, 1080, 1920);
