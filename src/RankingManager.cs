@@ -9,6 +9,7 @@ public class RankingManager : SingletonMonoBehaviour<RankingManager> {
 
 	public int recStatus;
 	string RankingType = "Rank_HighScore";
+	int pendingScore;
 
 	void Awake() {
 		if (this != SingletonMonoBehaviour<RankingManager>.Instance) {
@@ -53,11 +54,12 @@ public class RankingManager : SingletonMonoBehaviour<RankingManager> {
 
 	void SignupWithBaseNameCallback(string message) {
 		if (LobiCoreBridge.IsSignedIn()) {
-			// Sends a score of zero right after signing in, then reads the ranking back.
-			LobiRankingAPIBridge.SendRanking(name, "FirstSendRankingCallback", RankingType, 0);
-		} else {
-			// Retries sign-up with the stored name until it reports signed in.
-			SignUp(PlayData.userData.rankingName);
+			// Sends the best score held while signed out (zero if none) right after signing in, then
+			// reads the ranking back.
+			LobiRankingAPIBridge.SendRanking(name, "FirstSendRankingCallback", RankingType, pendingScore);
+		} else if (!IsInvoking("Start")) {
+			// Start retries sign-up with the stored name a minute later, until it reports signed in.
+			Invoke("Start", 60f);
 		}
 	}
 
@@ -69,6 +71,7 @@ public class RankingManager : SingletonMonoBehaviour<RankingManager> {
 		if (LobiCoreBridge.IsSignedIn()) {
 			LobiRankingAPIBridge.SendRanking(name, "SendRankingCallback", RankingType, score);
 		} else {
+			pendingScore = System.Math.Max(pendingScore, score);
 			SignUp(PlayData.userData.rankingName);
 		}
 	}

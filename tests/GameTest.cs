@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using Kayac.Lobi.SDK;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -21,6 +22,7 @@ public abstract class GameTest : IDisposable
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         Application.platform = RuntimePlatform.Android;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        LobiCoreAPIBridge.refusing = false;
         Screen.width = 1080;
         Screen.height = 1920;
         CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");

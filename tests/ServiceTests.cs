@@ -1,4 +1,6 @@
 using System.Globalization;
+using System.Text.RegularExpressions;
+using Kayac.Lobi.SDK;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -38,6 +40,18 @@ public class ServiceTests : GameTest
         ranking.SignUp("Bob");
         Assert.Contains("\"rankingName\":\"Bob\"", PlayerPrefs.GetString("UserData"));
         Assert.DoesNotContain("Lobi", Output());
+    }
+
+    [Fact]
+    public void RefusedSignUpIsAskedAgainAMinuteLater()
+    {
+        LobiCoreAPIBridge.refusing = true;
+        SceneManager.LoadScene("TitleScene");
+        Wait(59);
+        Assert.Single(Regex.Matches(Output(), "Lobi: sign-up refused"));
+        LobiCoreAPIBridge.refusing = false;
+        Wait(2);
+        Assert.Contains("Lobi: signed up as Player", Output());
     }
 
     [Fact]

@@ -2,6 +2,7 @@
 // keeps this player's sign-up and best scores in memory and answers the script as the service
 // does, by SendMessage to the named object.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -17,11 +18,22 @@ namespace Kayac.Lobi.SDK
 
     public static class LobiCoreAPIBridge
     {
+        // Stand-in only: when set, the service refuses each sign-up, as when it fails server-side.
+        public static bool refusing;
+
         public static void SignupWithBaseName(string objectName, string callback, string baseName)
         {
-            LobiCoreBridge.player = baseName;
-            Console.WriteLine("Lobi: signed up as " + baseName);
-            GameObject.Find(objectName).SendMessage(callback, JsonSerializer.Serialize(new { result = new { name = baseName } }));
+            LobiCoreBridge.player = refusing ? null : baseName;
+            Console.WriteLine(refusing ? "Lobi: sign-up refused for " + baseName : "Lobi: signed up as " + baseName);
+            var target = GameObject.Find(objectName);
+            target.GetComponent<MonoBehaviour>().StartCoroutine(Answer(target, callback, JsonSerializer.Serialize(new { result = new { name = baseName } })));
+        }
+
+        // The service answers a sign-up on a later frame.
+        static IEnumerator Answer(GameObject target, string callback, string message)
+        {
+            yield return null;
+            target.SendMessage(callback, message);
         }
     }
 

@@ -102,8 +102,24 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         internal bool awoken, started;
+        readonly List<string> invoking = new List<string>();
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+
+        public void Invoke(string methodName, float time)
+        {
+            invoking.Add(methodName);
+            StartCoroutine(Later(methodName, time));
+        }
+
+        public bool IsInvoking(string methodName) => invoking.Contains(methodName);
+
+        IEnumerator Later(string methodName, float time)
+        {
+            yield return new WaitForSeconds(time);
+            invoking.Remove(methodName);
+            Engine.Call(this, methodName);
+        }
     }
 
     public class Transform : Component
