@@ -97,6 +97,11 @@ public class GoogleAds : SingletonMonoBehaviour<GoogleAds>
         {
             bannerView.Destroy();
         }
+        //全画面広告を破棄します
+        if (interstitialAds != null)
+        {
+            interstitialAds.Destroy();
+        }
     }
 
     public void adsShow()
