@@ -212,7 +212,7 @@ public class GameManager : MonoBehaviour {
         resultPlayRecButtonText.text = "<color=green>プ</color>レイ動画投稿";
         resultPlayRecButtonText.GetComponent<TextLocalize>().ChangeEnglishText("<color=green>P</color>ost movie");
 
-        // onGame = 2 stops Update from running the clock and allows the result spin in RatateObj.
+        // onGame = 2 stops Update from running the clock and allows the result spin in RotateObj.
         onGame = 2;
         // The time is forced to 0 because the last frame may have left it slightly negative, and
         // the display shows 0.0 instead.
@@ -327,7 +327,7 @@ public class GameManager : MonoBehaviour {
         SingletonMonoBehaviour<GoogleAds>.Instance.adsShow();
         resultLast.SetActive(true);
         SingletonMonoBehaviour<RankingManager>.Instance.StopRecoding();
-        RatateObj(animalObject[resultAnimal]);
+        RotateObj(animalObject[resultAnimal]);
 
         yield return new WaitForSeconds(0.5f);
         // The interstitial count is incremented in EndGame. An ad shows only when the count is
@@ -390,14 +390,14 @@ public class GameManager : MonoBehaviour {
     }
 
     //　回す
-    void RatateObj(GameObject obj)
+    void RotateObj(GameObject obj)
     {
         // The spin restarts itself through oncomplete every 7 seconds. It keeps going only while
         // the result screen is up. NewGame sets onGame back to 0, which stops the chain at the
         // next completion.
         if (onGame != 2) { return; }
 
-        iTween.RotateAdd(obj, iTween.Hash("y", 360, "time", 7f, "oncomplete", "RatateObj",
+        iTween.RotateAdd(obj, iTween.Hash("y", 360, "time", 7f, "oncomplete", "RotateObj",
              "oncompletetarget", gameObject, "oncompleteparams", obj, "easeType", "linear"));
     }
     // Update is called once per frame
