@@ -110,7 +110,7 @@ public class GameManager : MonoBehaviour {
 
         SetDefaultPosition(1);
         SingletonMonoBehaviour<GoogleAds>.Instance.adsHide();
-        SingletonMonoBehaviour<RankingManager>.Instance.StartRecoding();
+        SingletonMonoBehaviour<RankingManager>.Instance.StartRecording();
         StartCoroutine(StartCountDown());
     }
 
@@ -223,12 +223,12 @@ public class GameManager : MonoBehaviour {
         SingletonMonoBehaviour<PlayData>.Instance.AddPlayCount();
         SingletonMonoBehaviour<PlayData>.Instance.AddInterstitialCount();
 
-        StartCoroutine(EndCortouine());
+        StartCoroutine(EndCoroutine());
     }
 
 
-    //　終了時Cortouine
-    IEnumerator EndCortouine()
+    //　終了時Coroutine
+    IEnumerator EndCoroutine()
     {
         yield return new WaitForSeconds(1);
         animAnimal.Play();
@@ -326,7 +326,7 @@ public class GameManager : MonoBehaviour {
 
         SingletonMonoBehaviour<GoogleAds>.Instance.adsShow();
         resultLast.SetActive(true);
-        SingletonMonoBehaviour<RankingManager>.Instance.StopRecoding();
+        SingletonMonoBehaviour<RankingManager>.Instance.StopRecording();
         RotateObj(animalObject[resultAnimal]);
 
         yield return new WaitForSeconds(0.5f);

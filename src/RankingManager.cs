@@ -95,7 +95,7 @@ public class RankingManager : SingletonMonoBehaviour<RankingManager> {
 		string myRank = json["self_order"]["rank"].str;
 	}
 
-	public void StartRecoding() {
+	public void StartRecording() {
 		LobiRecBridge.SetMicEnable(false);
 		LobiRecBridge.SetMicVolume(1.0f);
 		LobiRecBridge.SetGameSoundVolume(0.2f);
@@ -109,7 +109,7 @@ public class RankingManager : SingletonMonoBehaviour<RankingManager> {
 		LobiRecBridge.StartCapturing();
 	}
 
-	public void StopRecoding() {
+	public void StopRecording() {
 		LobiRecBridge.StopCapturing();
 	}
 
