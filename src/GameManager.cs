@@ -459,12 +459,12 @@ public class GameManager : MonoBehaviour {
         // Lights at least one new button away from the one just tapped. Buttons are grouped by
         // index / 10 (0–9, 10–19, 20–24), and groups that held the previous new light are skipped.
         // For example, if 13 was lit last time, the next pick comes only from 0–9 and 20–24.
-        bool bl = true;
+        bool noneLit = true;
         List<int> groupNo = new List<int>();
 
-        while (bl)
+        while (noneLit)
         {
-            List<int> set1 = new List<int>();
+            List<int> candidates = new List<int>();
             List<int> changeList = new List<int>();
 
             for (int i = 0; i < buttonStatusList.Length; i++)
@@ -474,7 +474,7 @@ public class GameManager : MonoBehaviour {
                 // game, so the first pick may come from any group.
                 if (!preGroupNo.Contains(i / 10))
                 {
-                    set1.Add(i);
+                    candidates.Add(i);
                 }
 
             }
@@ -492,19 +492,19 @@ public class GameManager : MonoBehaviour {
 
             // Excluding the tapped index keeps the light from reappearing on the button the player
             // just touched.
-            if (set1.Contains(no))
+            if (candidates.Contains(no))
             {
-                int noIndex = set1.IndexOf(no);
-                set1.RemoveAt(noIndex);
+                int noIndex = candidates.IndexOf(no);
+                candidates.RemoveAt(noIndex);
             }
 
             // Each pick is drawn without replacement, so with gameStage 2 the two candidates are
             // always different buttons.
             for (int si = 0; si < gameStage; si++)
             {
-                int set2 = Random.Range(0, set1.Count);
-                changeList.Add(set1[set2]);
-                set1.RemoveAt(set2);
+                int pick = Random.Range(0, candidates.Count);
+                changeList.Add(candidates[pick]);
+                candidates.RemoveAt(pick);
             }
 
             groupNo = new List<int>();
@@ -519,7 +519,7 @@ public class GameManager : MonoBehaviour {
                     colorCount++;
 
                     playButton[changeList[ci]].GetComponent<Image>().sprite = img_On;
-                    bl = false;
+                    noneLit = false;
                     groupNo.Add(changeList[ci] / 10);
                 }
 
