@@ -157,23 +157,23 @@ public class GameManager : MonoBehaviour {
         countDownText.SetActive(true);
         countDownText.GetComponent<Text>().text = "3";
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("count");
-         // The first number tweens from 0 without a prior reset, because countDownText has not
-         // been scaled up yet on the first run.
-         iTween.ValueTo(gameObject, iTween.Hash("from", (int)0, "to", (float)1, "time",
-             animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
+        // The first number tweens from 0 without a prior reset, because countDownText has not
+        // been scaled up yet on the first run.
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1f, "time",
+            animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
         yield return new WaitForSeconds(1);
         countDownText.GetComponent<Text>().text = "2";
         // The scale is set back to zero so that each number grows from nothing, as the tween does.
         countDownText.gameObject.transform.localScale = scale;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("count");
-         iTween.ValueTo(gameObject, iTween.Hash("from", (int)0, "to", (float)1, "time",
-             animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1f, "time",
+            animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
         yield return new WaitForSeconds(1);
         countDownText.GetComponent<Text>().text = "1";
         countDownText.gameObject.transform.localScale = scale;
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("count");
-         iTween.ValueTo(gameObject, iTween.Hash("from", (int)0, "to", (float)1, "time",
-             animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1f, "time",
+            animationSpeed, "easeType", "easeInCubic", "onupdate", "OnUpdateCountDownScale"));
         yield return new WaitForSeconds(1);
         SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("game");
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("start");
@@ -242,7 +242,7 @@ public class GameManager : MonoBehaviour {
         resultFirst.SetActive(true);
 
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("drumplay");
-        iTween.ValueTo(gameObject, iTween.Hash("from", (float)-1, "to", touchCount, "time",
+        iTween.ValueTo(gameObject, iTween.Hash("from", -1f, "to", touchCount, "time",
             2f, "easeType", "easeInCubic", "onupdate", "OnUpdateScore"));
 
         yield return new WaitForSeconds(2);
@@ -309,9 +309,9 @@ public class GameManager : MonoBehaviour {
 
         }
         //　アニマルスケール変更
-        iTween.ValueTo(gameObject, iTween.Hash("from", (int)1, "to", (float)1.5f, "time",
+        iTween.ValueTo(gameObject, iTween.Hash("from", 1, "to", 1.5f, "time",
             1f, "easeType", "easeInCubic", "onupdate", "OnUpdateAnimalScaleMain"));
-        iTween.ValueTo(gameObject, iTween.Hash("from", (int)1, "to", (float)0.5f, "time",
+        iTween.ValueTo(gameObject, iTween.Hash("from", 1, "to", 0.5f, "time",
             1f, "easeType", "easeInCubic", "onupdate", "OnUpdateAnimalScaleOther"));
 
         resultImage.SetActive(true);
@@ -358,7 +358,7 @@ public class GameManager : MonoBehaviour {
         // Only the last frame, where the value equals touchCount, shows the real score.
         if (val == touchCount)
         {
-            resultCountText.GetComponent<Text>().text = touchCount.ToString(); ;
+            resultCountText.GetComponent<Text>().text = touchCount.ToString();
         }
         else
         {
@@ -546,10 +546,7 @@ public class GameManager : MonoBehaviour {
         reviewPanel.SetActive(false);
         if (val == 1)
         {
-            var reviewUrl = string.Empty;
-            reviewUrl = REVIEW_ANDROID;
-           
-            Application.OpenURL(reviewUrl);
+            Application.OpenURL(REVIEW_ANDROID);
         }
 
 
