@@ -13,9 +13,8 @@ public class PlayData : SingletonMonoBehaviour<PlayData>
         if (!PlayerPrefs.HasKey(keyString))
         {
             //データを新規作成
-            UserData data = new UserData();
             // A new save starts at zero counts with the name "Player" until the first save.
-            userData = data;
+            userData = new UserData();
         }
         else
         {
